@@ -32,6 +32,7 @@ namespace SkipVoid
         {
             orig.Invoke(self, eu);
 
+            CheckForNone();
             if (GetInput())
             {
                 self.finalEndingFade = new FadeOut(self.room, Color.black, 100f, false);

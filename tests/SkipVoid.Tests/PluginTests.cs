@@ -73,6 +73,19 @@ namespace SkipVoid.Tests
         }
 
         [Fact]
+        public void SingleKeySkipsSaintEndingAfterCombination()
+        {
+            Keys(KeyCode.F, KeyCode.G);
+            Sea("White");
+            Keys(KeyCode.F, KeyCode.None, KeyCode.F);
+            var ending = new MSCRoomSpecificScript.SI_SAINTENDING { room = new Room() };
+            ending.Update(false);
+            Assert.True(ending.ghostFlash);
+            Assert.Equal(Color.black, ending.finalEndingFade.color);
+            Assert.Same(ending.finalEndingFade, Assert.Single(ending.room.objects));
+        }
+
+        [Fact]
         public void NoSkipOutsideOrAboveWater()
         {
             Keys(KeyCode.F, KeyCode.None, KeyCode.F);
