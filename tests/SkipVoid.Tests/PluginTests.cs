@@ -1,4 +1,3 @@
-using BepInEx.Configuration;
 using Menu.Remix.MixedUI;
 using MoreSlugcats;
 using UnityEngine;
