@@ -27,20 +27,20 @@ namespace SkipVoid
             base.Initialize();
 
             // Create a new OpTab, OpTabs are the pages you see in the options menu
-            OpTab[] array = new OpTab[]
+            OpTab[] tabs = new OpTab[]
             {
                 new OpTab(this, "")
             };
 
             // Set up positioning of the UI components
-            float num = 165f, num2 = 350f;
-            Vector2 vector = new Vector2(125f, 30f);
+            float binderX = 165f, binderY = 350f;
+            Vector2 binderSize = new Vector2(125f, 30f);
 
             // Create a new OpKeyBinder for the first key, set its starting position and size then call AddItems to add it to the OpTab you want to use it in
-            OpKeyBinder skipKey1Binder = new OpKeyBinder(skipKey1, new Vector2(num, num2), vector, false, OpKeyBinder.BindController.AnyController);
+            OpKeyBinder skipKey1Binder = new OpKeyBinder(skipKey1, new Vector2(binderX, binderY), binderSize, false, OpKeyBinder.BindController.AnyController);
 
             // Create a new OpKeyBinder for second key
-            OpKeyBinder skipKey2Binder = new OpKeyBinder(skipKey2, new Vector2(num + 145f, num2), vector, false, OpKeyBinder.BindController.AnyController);
+            OpKeyBinder skipKey2Binder = new OpKeyBinder(skipKey2, new Vector2(binderX + 145f, binderY), binderSize, false, OpKeyBinder.BindController.AnyController);
 
             // Create an OpLabel to act as a comment for the keys
             OpLabel keyComment = new OpLabel(new Vector2(100f, 385f), new Vector2(400f, 50f), "Set button/combination of buttons to skip Void Sea ascension sequence\nTo bind combination of buttons use both boxes, otherwise the second one should be set to \"None\"", bigText: false);
@@ -49,8 +49,8 @@ namespace SkipVoid
             OpLabel configHeader = new OpLabel(new Vector2(125f, 475f), new Vector2(350f, 75f), "~Configure keybinds~", bigText: true);
 
             // Add the components to the tab
-            array[0].AddItems(skipKey1Binder, skipKey2Binder, keyComment, configHeader);
-            this.Tabs = array;
+            tabs[0].AddItems(skipKey1Binder, skipKey2Binder, keyComment, configHeader);
+            this.Tabs = tabs;
         }
     }
 }
