@@ -30,7 +30,7 @@ namespace SkipVoid
 
         private void SI_SAINTENDING_Update(On.MoreSlugcats.MSCRoomSpecificScript.SI_SAINTENDING.orig_Update orig, MoreSlugcats.MSCRoomSpecificScript.SI_SAINTENDING self, bool eu)
         {
-            orig.Invoke(self, eu);
+            orig(self, eu);
 
             CheckForNone();
             if (GetInput())
@@ -43,7 +43,7 @@ namespace SkipVoid
 
         private void VoidSeaScene_Update(On.VoidSea.VoidSeaScene.orig_Update orig, VoidSea.VoidSeaScene self, bool eu)
         {
-            orig.Invoke(self, eu);
+            orig(self, eu);
 
             // Checking if keybinds are set (if at least something is set, since second key is optional)
             if (Options.skipKey1 is not null && Options.skipKey1.Value is not KeyCode.None || Options.skipKey2 is not null && Options.skipKey2.Value is not KeyCode.None)
